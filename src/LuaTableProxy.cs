@@ -21,10 +21,12 @@ public class LuaTableProxy
     // A method that the class lacks is skipped; the first result of the call is returned.
     public object CallMethod(string name, params object[] args)
     {
-        var method = chunk[name] as LuaFunction;
-        if (method == null)
-            return null;
-        return method.call(new object[] { chunk }.Concat(args).ToArray());
+        using (var method = chunk[name] as LuaFunction)
+        {
+            if (method == null)
+                return null;
+            return method.call(new object[] { chunk }.Concat(args).ToArray());
+        }
     }
 
     public LuaTable GetChunk()

@@ -93,7 +93,7 @@ return H";
         }
     }
 
-    public class LuaVar
+    public class LuaVar : IDisposable
     {
         internal readonly Lua state;
         internal readonly int reference;
@@ -103,6 +103,11 @@ return H";
             state = s;
             s.PushCopy(index);
             reference = s.Ref(LuaRegistry.Index);
+        }
+
+        public void Dispose()
+        {
+            state.Unref(LuaRegistry.Index, reference);
         }
     }
 
