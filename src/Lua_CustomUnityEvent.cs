@@ -1,12 +1,6 @@
-using UnityEngine;
-using System. Collections. Generic;
-
 using System;
 using LuaInterface;
 using SLua;
-using System.Runtime.CompilerServices;
-
-
 
 public class Lua_CustomUnityEvent : LuaObject {
 	public Lua_CustomUnityEvent() {
