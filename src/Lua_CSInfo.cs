@@ -15,12 +15,10 @@ public class Lua_CSInfo : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int constructor(IntPtr l) {
 		try {
-				CSInfo o;
-				o=new CSInfo();
-				// The success flag plus the new object makes two results, hence 2.
-				pushValue(l,true);
-				pushValue(l,o);
-				return 2;
+			// The success flag plus the new object makes two results, hence 2.
+			pushValue(l,true);
+			pushValue(l,new CSInfo());
+			return 2;
 		}
 		catch(Exception e) {
 			return error(l,e);

@@ -9,10 +9,8 @@ public class Lua_CSShaderManager : LuaObject {
 			// checkSelf takes the receiver from index 1, so scripts must call these methods with
 			// colon syntax.
 			CSShaderManager self=(CSShaderManager)checkSelf(l);
-			UnityEngine.Shader ret;
-			ret=self.GetUnitAlpahaShader();
 			pushValue(l,true);
-			pushValue(l,ret);
+			pushValue(l,self.GetUnitAlpahaShader());
 			return 2;
 		}
 		catch(Exception e) {
@@ -23,10 +21,8 @@ public class Lua_CSShaderManager : LuaObject {
 	static public int GetUnitTextureShader(IntPtr l) {
 		try {
 			CSShaderManager self=(CSShaderManager)checkSelf(l);
-			UnityEngine.Shader ret;
-			ret=self.GetUnitTextureShader();
 			pushValue(l,true);
-			pushValue(l,ret);
+			pushValue(l,self.GetUnitTextureShader());
 			return 2;
 		}
 		catch(Exception e) {
@@ -48,11 +44,9 @@ public class Lua_CSShaderManager : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int GetInstance_s(IntPtr l) {
 		try {
-			CSShaderManager o;
 			// The _s suffix makes addMember register this as a static function named GetInstance.
-			o=CSShaderManager.GetInstance();
 			pushValue(l,true);
-			pushValue(l,o);
+			pushValue(l,CSShaderManager.GetInstance());
 			return 2;
 		}
 		catch(Exception e) {

@@ -8,10 +8,9 @@ public class Lua_CustomUnityEvent : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int constructor(IntPtr l) {
 		try {
-			var obj=new CustomUnityEvent();
 			// Lua receives two values, true then the new event, and the return value counts them.
 			pushValue(l, true);
-			pushValue(l, obj);
+			pushValue(l, new CustomUnityEvent());
 			return 2;
 		}
 		catch(Exception e) {
