@@ -11,10 +11,10 @@ public class LuaTableProxy
 
     public LuaTableProxy(string className)
     {
-        var luaClass = LuaState.main[className] as LuaTable;
+        using var luaClass = LuaState.main[className] as LuaTable;
         if (luaClass == null)
             throw new Exception("Lua class not found: " + className);
-        var create = (LuaFunction)LuaState.main.doString("return function(c) return setmetatable({}, {__index = c}) end");
+        using var create = (LuaFunction)LuaState.main.doString("return function(c) return setmetatable({}, {__index = c}) end");
         chunk = (LuaTable)create.call(luaClass);
     }
 
